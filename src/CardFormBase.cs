@@ -1,6 +1,5 @@
 using AlvaLix.Skin.Properties;
 using AlvaLix.Util;
-using Enums;
 
 namespace AlvaLix.Skin
 {
@@ -24,7 +23,7 @@ namespace AlvaLix.Skin
             this.BacklightImg = Resources.Card_Min_Bg2;
             this.BacklightLTRB = new System.Drawing.Rectangle(10, 18, 10, 10);
             this.ClientSize = new System.Drawing.Size(293, 200);
-            this.FormSystemBtnSet = global::Enums.FormSystemBtn.btn_close;
+            this.FormSystemBtnSet = AlvaLix.Skin.FormSystemBtn.btn_close;
             this.Icon = global::AlvaLix.Skin.Properties.Resources.logo1;
             this.IsResize = false;
             this.Location = new System.Drawing.Point(0, 0);

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 using System.Security.Permissions;
-using AlvaLix.Enums;
 using System.Resources; 
 
 namespace AlvaLix.Skin
