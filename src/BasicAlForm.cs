@@ -257,6 +257,7 @@ namespace AlvaLix.Skin
                     else
                     {
                         _AmdiForm.Dispose();
+                        _AmdiForm = null;
                     }
                     this.UpdateStyles();
                 }

@@ -462,7 +462,7 @@ namespace AlvaLix.Skin
                     break;
 
                 case FormSystemBtn.btn_miniAndbtn_close:
-                    wl &= Win32.WS_MINIMIZEBOX | Win32.WS_MINIMIZEBOX;
+                    wl = wl & (~Win32.WS_MAXIMIZEBOX) | Win32.WS_MINIMIZEBOX;
                     break;
 
                 case FormSystemBtn.btn_maxAndbtn_close:
@@ -700,7 +700,7 @@ namespace AlvaLix.Skin
         {
             switch (_FormSystemBtnSet)
             {
-                case FormSystemBtn.SystemNo:
+                case FormSystemBtn.SystemBtn_close:
                     break;
 
                 case FormSystemBtn.SystemAll:
@@ -725,7 +725,7 @@ namespace AlvaLix.Skin
                     }
                     break;
 
-                case FormSystemBtn.btn_close:
+                case FormSystemBtn.SystemNo:
                     this.btn_close.BackImg = this.closeBmp;
                     this.btn_close.Location = new Point(this.Width - 43, -20);
                     btn_max.BackImg = this.maxBmp;
@@ -736,7 +736,7 @@ namespace AlvaLix.Skin
                     this.btn_restore.Location = new Point(this.Width - 68, -20);
                     break;
 
-                case FormSystemBtn.btn_miniAndbtn_close:
+                case FormSystemBtn.btn_close:
                     this.btn_close.BackImg = this.closeBmp;
                     this.btn_close.Location = new Point(this.Width - 43, 6);
                     this.btn_max.BackImg = this.maxBmp;
@@ -747,7 +747,7 @@ namespace AlvaLix.Skin
                     this.btn_restore.Location = new Point(this.Width - 68, -20);
                     break;
 
-                case FormSystemBtn.btn_maxAndbtn_close:
+                case FormSystemBtn.btn_miniAndbtn_close:
                     this.btn_close.BackImg = this.closeBmp;
                     this.btn_close.Location = new Point(this.Width - 43, 6);
                     this.btn_max.BackImg = this.maxBmp;
@@ -758,7 +758,7 @@ namespace AlvaLix.Skin
                     this.btn_restore.Location = new Point(this.Width - 68, -20);
                     break;
 
-                case FormSystemBtn.SystemBtn_close:
+                case FormSystemBtn.btn_maxAndbtn_close:
                     this.btn_close.BackImg = this.closeBmp;
                     this.btn_close.Location = new Point(this.Width - 43, 6);
                     this.btn_mini.BackImg = this.minBmp;
