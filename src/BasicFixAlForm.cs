@@ -625,6 +625,10 @@ namespace AlvaLix.Skin
                         }
                         break;
 
+                    case 0x0084://WM_NCHITTEST
+                        WM_NCHITTEST(ref m);
+                        return;
+
                     // These return without calling the base handler. No nonclient frame is sized
                     // or painted, and the client area covers the whole window.
                     case Win32.WM_NCCALCSIZE:
