@@ -692,7 +692,9 @@ namespace AlvaLix.Skin
             {
                 // Returning to Normal restores the size saved when leaving it, and leaving Normal
                 // records the current size. lastState makes FormWindowStateChanged fire once per
-                // state change rather than on every resize.
+                // state change rather than on every resize; it is set first, as restoring the size
+                // comes back through here.
+                this.lastState = this.WindowState;
                 switch (this.WindowState)
                 {
                     case FormWindowState.Normal:
@@ -705,7 +707,6 @@ namespace AlvaLix.Skin
                         this.oldSize = this.Size;
                         break;
                 }
-                this.lastState = this.WindowState;
                 if (this.FormWindowStateChanged != null)
                     this.FormWindowStateChanged(this, EventArgs.Empty);
             }
