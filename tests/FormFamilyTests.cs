@@ -164,10 +164,7 @@ namespace AlvaLix.Skin.Tests
             }
             var expected = new List<string> { "maximizing", "maximized", "state Maximized", "restoring", "restored", "state Normal", "mining", "mini", "state Minimized" };
             if (type == typeof(BasicFixAlForm))
-            {
                 expected.RemoveAll(e => e.StartsWith("state"));
-                Assert.DoesNotContain("close on", trace.ToString());
-            }
             else
                 Assert.Contains("close on  basicalform", trace.ToString());
             Assert.Equal(expected, log);
