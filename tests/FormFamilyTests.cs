@@ -16,9 +16,9 @@ namespace AlvaLix.Skin.Tests
     {
         static Form Create(Type type, FormSystemBtn setting, bool isResize = true)
         {
-            Form f = type == typeof(BasicAlForm) ? (Form)new AlForm() : new FixForm();
-            if (f is BasicAlForm a) { a.FormSystemBtnSet = setting; a.IsResize = isResize; }
-            else { var x = (BasicFixAlForm)f; x.FormSystemBtnSet = setting; x.IsResize = isResize; }
+            dynamic f = type == typeof(BasicAlForm) ? (Form)new AlForm() : new FixForm();
+            f.FormSystemBtnSet = setting;
+            f.IsResize = isResize;
             return f;
         }
 
@@ -225,7 +225,7 @@ namespace AlvaLix.Skin.Tests
             {
                 f.Show();
                 Ui.Send(f, 0xA3, 2, new Point(50, 10));
-                return (f is AlForm a ? a.Defaulted : ((FixForm)f).Defaulted).Contains(0xA3);
+                return ((dynamic)f).Defaulted.Contains(0xA3);
             };
             using (Form all = Create(typeof(BasicAlForm), FormSystemBtn.SystemAll))
             using (Form closeOnly = Create(typeof(BasicAlForm), FormSystemBtn.btn_close))
