@@ -605,9 +605,13 @@ namespace AlvaLix.Skin
                         break;
                     // Returning without the default handler leaves the whole window rectangle as
                     // client area and paints no non-client frame. The sizing style added in OnLoad
-                    // therefore gives edge resizing without a visible border.
+                    // therefore gives edge resizing without a visible border. Off Windows
+                    // WM_NCPAINT goes on to the base handler: Mono queues no WM_PAINT while it waits
+                    // for it, and paints no frame for a borderless form.
                     case 0x0083://WM_NCCALCSIZE
                     case 0x0085://WM_NCPAINT
+                        if (m.Msg == 0x0085 && Environment.OSVersion.Platform != PlatformID.Win32NT)
+                            break;
                         return;
                     // LParam carries screen coordinates. They are mapped to client space and
                     // answered with hit-test codes, so the system carries out moving and edge

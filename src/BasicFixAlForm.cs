@@ -630,9 +630,13 @@ namespace AlvaLix.Skin
                         return;
 
                     // These return without calling the base handler. No nonclient frame is sized
-                    // or painted, and the client area covers the whole window.
+                    // or painted, and the client area covers the whole window. Off Windows
+                    // WM_NCPAINT goes on to the base handler: Mono queues no WM_PAINT while it waits
+                    // for it, and paints no frame for a borderless form.
                     case Win32.WM_NCCALCSIZE:
                     case Win32.WM_NCPAINT:
+                        if (m.Msg == Win32.WM_NCPAINT && Environment.OSVersion.Platform != PlatformID.Win32NT)
+                            break;
                         return;
 
                     // The message is answered here and never reaches the base handler, so default

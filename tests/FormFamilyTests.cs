@@ -58,6 +58,26 @@ namespace AlvaLix.Skin.Tests
             }
         }
 
+        [Theory]
+        [InlineData(typeof(BasicAlForm))]
+        [InlineData(typeof(BasicFixAlForm))]
+        public void PaintsAgainAfterTheFirstPaint(Type type)
+        {
+            using (Form f = Create(type, FormSystemBtn.SystemAll))
+            {
+                // The buttons paint their background through the form's OnPaint too, clipped to themselves.
+                int paints = 0;
+                f.Paint += (s, e) => paints += e.ClipRectangle == f.ClientRectangle ? 1 : 0;
+                f.Show();
+                Application.DoEvents();
+                int first = paints;
+                Assert.NotEqual(0, first);
+                f.Invalidate();
+                Application.DoEvents();
+                Assert.True(paints > first);
+            }
+        }
+
         [Fact]
         public void CentresOnTheWorkingAreaOrTheOwnerOnLoad()
         {
