@@ -107,7 +107,7 @@ namespace AlvaLix.Skin
             set
             {
                 backImg = value;
-
+                Redraw();
             }
         }
 
@@ -126,7 +126,7 @@ namespace AlvaLix.Skin
                 // back unchanged. Margins that are all zero skip the invalidate.
                 this.backImgLTRB = Rectangle.FromLTRB(value.X, value.Y, value.Width, value.Height);
                 if (this.backImgLTRB != Rectangle.Empty)
-                    base.Invalidate();
+                    Redraw();
             }
         }
         /// <summary>
@@ -164,7 +164,7 @@ namespace AlvaLix.Skin
         public Point TitleLocation
         {
             get { return titleLocation; }
-            set { titleLocation = value; base.Invalidate(); }
+            set { titleLocation = value; Redraw(); }
         }
         bool iconIsVisible = true;
         [Category("窗口属性"), Description("图标是否可见"), DefaultValue(true)]
@@ -178,15 +178,14 @@ namespace AlvaLix.Skin
         public bool TitleIsVisible
         {
             get { return titleIsVisible; }
-            // The buffer is redrawn only when the title is hidden.
-            set { titleIsVisible = value; if (grafx != null && grafx.Graphics != null && !value) DrawToBuffer(grafx.Graphics); }
+            set { titleIsVisible = value; Redraw(); }
         }
         Color titleColor = Color.White;
         [DefaultValue(true), Category("窗口属性"), Description("标题显示颜色")]
         public Color TitleColor
         {
             get { return titleColor; }
-            set { titleColor = value; base.Invalidate(); }
+            set { titleColor = value; Redraw(); }
         }
 
         bool ifShowSystemMenu = true;
@@ -492,12 +491,22 @@ namespace AlvaLix.Skin
             try
             {
                 // OnPaint only copies the back buffer. The buffer itself is redrawn only in
-                // DrawToBuffer, which runs from the constructor, Resize, Text and TitleIsVisible.
-                // Setters that merely invalidate do not change its contents.
+                // DrawToBuffer, which runs from the constructor, Resize, Text and the skin and
+                // title setters.
                 grafx.Render(e.Graphics);   //再将缓冲结果渲染到屏幕
             }
             catch
             { }
+        }
+
+        /// <summary>
+        /// Redraws the buffer after a skin or title setting changes, and invalidates the form.
+        /// </summary>
+        private void Redraw()
+        {
+            if (grafx != null && grafx.Graphics != null)
+                DrawToBuffer(grafx.Graphics);
+            base.Invalidate();
         }
 
         private void DrawToBuffer(Graphics g)
@@ -556,7 +565,7 @@ namespace AlvaLix.Skin
                 g.DrawImage(this.backImg, new Rectangle(left + tem_Left, this.Height - bottom - tem_Top, this.Width - left - right - tem_Left * 2, bottom), left, backImgHeight - bottom, backImgWidth - left - right, bottom, GraphicsUnit.Pixel);
                 g.DrawImage(this.backImg, new Rectangle(this.Width - right - tem_Left, this.Height - bottom - tem_Top, right, bottom), backImgWidth - right, backImgHeight - bottom, right, bottom, GraphicsUnit.Pixel);
             }
-            Font f = new Font("Arical", 9, FontStyle.Bold);
+            Font f = new Font("Arial", 9, FontStyle.Bold);
             Brush brush;
             using (f)
             {
@@ -658,7 +667,7 @@ namespace AlvaLix.Skin
                             {
                                 if (this.WindowState == FormWindowState.Minimized)
                                 {
-                                    int lParam = m.LParam.ToInt32();
+                                    int lParam = (int)m.LParam.ToInt64();
                                     Point p = new Point(Win32.LOWORD(lParam), Win32.HIWORD(lParam));
                                     p = this.PointToClient(p);
                                     Rectangle rect = new Rectangle(this.btn_restore.Location, this.btn_restore.Size);
@@ -676,8 +685,9 @@ namespace AlvaLix.Skin
                 }
                 base.WndProc(ref m);
             }
-            catch
+            catch (Exception ex)
             {
+                Application.OnThreadException(ex);
             }
         }
         /// <summary>
@@ -695,9 +705,9 @@ namespace AlvaLix.Skin
             if (this.lastState != this.WindowState)
             {
                 // Returning to Normal restores the size saved when leaving it, and leaving Normal
-                // records the current size. lastState makes FormWindowStateChanged fire once per
-                // state change rather than on every resize; it is set first, as restoring the size
-                // comes back through here.
+                // records the normal size, which RestoreBounds keeps once Size has changed.
+                // lastState makes FormWindowStateChanged fire once per state change rather than on
+                // every resize; it is set first, as restoring the size comes back through here.
                 this.lastState = this.WindowState;
                 switch (this.WindowState)
                 {
@@ -705,10 +715,10 @@ namespace AlvaLix.Skin
                         this.Size = oldSize;
                         break;
                     case FormWindowState.Minimized:
-                        this.oldSize = this.Size;
+                        this.oldSize = this.RestoreBounds.Size;
                         break;
                     case FormWindowState.Maximized:
-                        this.oldSize = this.Size;
+                        this.oldSize = this.RestoreBounds.Size;
                         break;
                 }
                 if (this.FormWindowStateChanged != null)
@@ -731,6 +741,8 @@ namespace AlvaLix.Skin
                 grafx.Dispose();
                 grafx = null;
             }
+            if (gp != null)
+                gp.Dispose();
             gp = this.CreateGraphics();
             grafx = context.Allocate(gp, new System.Drawing.Rectangle(0, 0, this.Width, this.Height));
             DrawToBuffer(this.grafx.Graphics);
@@ -865,7 +877,7 @@ namespace AlvaLix.Skin
         /// <param name="m"></param>
         private void WM_NCHITTEST(ref Message m)
         {
-            int lParam = m.LParam.ToInt32();
+            int lParam = (int)m.LParam.ToInt64();
             Point p = new Point(Win32.LOWORD(lParam), Win32.HIWORD(lParam));
             p = PointToClient(p);
 
@@ -1024,7 +1036,10 @@ namespace AlvaLix.Skin
             }
 
             base.Dispose(disposing);
-            // A full collection and a working-set trim follow every disposal of this form.
+            // A full collection and a working-set trim follow every explicit disposal of this
+            // form, but not its finalization.
+            if (!disposing)
+                return;
             GC.Collect();
             GC.WaitForPendingFinalizers();
             if (Environment.OSVersion.Platform == PlatformID.Win32NT)

@@ -181,7 +181,7 @@ namespace AlvaLix.Skin
         public Bitmap BacklightImg
         {
             get { return backImg; }
-            set { backImg = value; }
+            set { backImg = value; Redraw(); }
         }
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace AlvaLix.Skin
                 backImgLTRB = Rectangle.FromLTRB(value.X, value.Y, value.Width, value.Height);
                 // A value with all four margins zero equals Rectangle.Empty and does not
                 // invalidate.
-                if (backImgLTRB != Rectangle.Empty) { this.Invalidate(); }
+                if (backImgLTRB != Rectangle.Empty) { this.Redraw(); }
             }
         }
 
@@ -226,7 +226,7 @@ namespace AlvaLix.Skin
         /// 设置标题显示位置
         /// </summary>
         [Category("窗口属性"), Description("标题显示位置"), DefaultValue(true)]
-        public Point TitleLocation { get { return titleLocation; } set { titleLocation = value; this.Invalidate(); } }
+        public Point TitleLocation { get { return titleLocation; } set { titleLocation = value; this.Redraw(); } }
 
         /// <summary>
         /// 设置图片显示位置
@@ -250,10 +250,7 @@ namespace AlvaLix.Skin
             set
             {
                 titleIsVisible = value;
-                if (this.grafx != null && this.grafx.Graphics != null && !value)
-                {
-                    this.DrawToBuffer(this.grafx.Graphics);
-                }
+                this.Redraw();
             }
         }
 
@@ -261,11 +258,11 @@ namespace AlvaLix.Skin
         /// 设置标题颜色
         /// </summary>
         [Category("窗口属性"), Description("标题显示颜色"), DefaultValue(true)]
-        public Color TitleColor { get { return titleColor; } set { titleColor = value; this.Invalidate(); } }
+        public Color TitleColor { get { return titleColor; } set { titleColor = value; this.Redraw(); } }
 
         private void WM_NCHITTEST(ref Message m)
         {
-            int lParam = m.LParam.ToInt32();
+            int lParam = (int)m.LParam.ToInt64();
             Point pos = new Point(Win32.LOWORD(lParam), Win32.HIWORD(lParam));
             pos = PointToClient(pos);
             if (_IsResize)
@@ -530,6 +527,18 @@ namespace AlvaLix.Skin
         }
 
         /// <summary>
+        /// Redraws the buffer after a skin or title setting changes, and invalidates the form.
+        /// </summary>
+        private void Redraw()
+        {
+            if (this.grafx != null && this.grafx.Graphics != null)
+            {
+                this.DrawToBuffer(this.grafx.Graphics);
+            }
+            this.Invalidate();
+        }
+
+        /// <summary>
         /// Paints the whole frame into the off-screen buffer as a nine-slice of backImg, then the
         /// title. Corners are copied at source size, edges stretch in one direction and the centre
         /// stretches in both.
@@ -572,7 +581,7 @@ namespace AlvaLix.Skin
             g.DrawImage(backImg, new Rectangle(L + x, this.Height - B - y, this.Width - L - R - x * 2, B), L, mH - B, mW - L - R, B, GraphicsUnit.Pixel);
             g.DrawImage(backImg, new Rectangle(this.Width - R - x, this.Height - B - y, R, B), mW - R, mH - B, R, B, GraphicsUnit.Pixel);
 
-            using (Font titleFont = new Font("Arical", 9, FontStyle.Bold))
+            using (Font titleFont = new Font("Arial", 9, FontStyle.Bold))
             {
                 using (Brush titleBrush = new SolidBrush(titleColor))
                 {
@@ -659,7 +668,7 @@ namespace AlvaLix.Skin
                 // Cases that break, rather than return, still get default processing here.
                 base.WndProc(ref m);
             }
-            catch { } 
+            catch (Exception ex) { Application.OnThreadException(ex); }
         }
 
         /// <summary>
@@ -681,6 +690,10 @@ namespace AlvaLix.Skin
             {
                 grafx.Dispose();
                 grafx = null;
+            }
+            if (gp != null)
+            {
+                gp.Dispose();
             }
             gp = this.CreateGraphics();
             grafx = context.Allocate(gp, new Rectangle(0, 0, this.Width, this.Height));
@@ -815,6 +828,11 @@ namespace AlvaLix.Skin
         {
             // FormMining fires before the state change and MiniFormHandler after it.
             OnFormMining();
+            // As with the minimise command, the normal size is kept for a restore from the taskbar.
+            if (oldSize.Width == 0)
+            {
+                oldSize = this.Size;
+            }
             this.WindowState = FormWindowState.Minimized;
             OnMiniFormHandler();
         }
@@ -823,6 +841,7 @@ namespace AlvaLix.Skin
         {
             // The "-ing" event fires before the window state changes and the "-ed" event after it.
             OnFormMaximizing();
+            oldSize = this.Size;
             this.WindowState = FormWindowState.Maximized;
             OnFormMaximized();
         }
@@ -894,7 +913,12 @@ namespace AlvaLix.Skin
             }
 
             base.Dispose(disposing);
-            // Every form disposal blocks on a full collection and waits for finalizers.
+            // Every explicit form disposal, but not a finalization, blocks on a full collection
+            // and waits for finalizers.
+            if (!disposing)
+            {
+                return;
+            }
             GC.Collect();
             GC.WaitForPendingFinalizers();
             if (System.Environment.OSVersion.Platform == System.PlatformID.Win32NT)

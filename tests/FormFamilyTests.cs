@@ -55,6 +55,17 @@ namespace AlvaLix.Skin.Tests
                     Assert.True(Ui.Has(shot, new Rectangle(60, 60, 60, 16), Color.Yellow));
                     Assert.False(Ui.Has(shot, new Rectangle(60, 90, 60, 16), Color.Yellow));
                 }
+                // Changes after the first draw reach the skin too.
+                d.TitleColor = Color.Cyan;
+                using (Bitmap shot = Ui.Paint(f))
+                    Assert.True(Ui.Has(shot, new Rectangle(60, 60, 60, 16), Color.Cyan));
+                d.TitleIsVisible = false;
+                d.TitleIsVisible = true;
+                using (Bitmap shot = Ui.Paint(f))
+                    Assert.True(Ui.Has(shot, new Rectangle(60, 60, 60, 16), Color.Cyan));
+                d.BacklightImg = new Bitmap(30, 30);
+                using (Bitmap shot = Ui.Paint(f))
+                    Assert.NotEqual(Color.Red.ToArgb(), shot.GetPixel(8, 8).ToArgb());
             }
         }
 
@@ -75,6 +86,11 @@ namespace AlvaLix.Skin.Tests
                 f.Invalidate();
                 Application.DoEvents();
                 Assert.True(paints > first);
+
+                // Each resize draws through a new Graphics and lets the last one go.
+                Graphics last = (Graphics)type.GetField("gp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
+                f.Width += 10;
+                Assert.Throws<ArgumentException>(() => last.DpiX);
             }
         }
 
@@ -163,8 +179,7 @@ namespace AlvaLix.Skin.Tests
                     Size normal = f.Size;
 
                     Ui.Click(f, "btn_max");
-                    Ui.Grant(f);
-                    f.Size = new Size(normal.Width + 300, normal.Height + 200);
+                    Ui.Grant(f, new Size(normal.Width + 300, normal.Height + 200));
                     Ui.Click(f, "btn_restore");
                     Ui.Grant(f);
                     if (f is BasicAlForm)
@@ -172,6 +187,10 @@ namespace AlvaLix.Skin.Tests
                     Ui.Click(f, "btn_mini");
                     Ui.Grant(f);
                     Assert.Equal(FormWindowState.Minimized, f.WindowState);
+                    // Restoring from the taskbar comes as a system command; a size set while
+                    // minimized is the one the form is restored to.
+                    Ui.Send(f, 0x112, 0xF120, Point.Empty);
+                    Assert.Equal(normal, f.RestoreBounds.Size);
 
                     Ui.Click(f, "btn_close");
                     Assert.True(f.IsDisposed);
@@ -215,6 +234,34 @@ namespace AlvaLix.Skin.Tests
                     Assert.Equal(2, (int)Ui.Send(fixedSize, 0x84, 0, zone.At).Result);
                 }
             }
+        }
+
+        [Theory]
+        [InlineData(typeof(BasicAlForm))]
+        [InlineData(typeof(BasicFixAlForm))]
+        public void FaultsInMessageHandlersAreReported(Type type)
+        {
+            Exception seen = null;
+            System.Threading.ThreadExceptionEventHandler report = (s, e) => seen = e.Exception;
+            Application.ThreadException += report;
+            using (Form f = Create(type, FormSystemBtn.SystemAll))
+            {
+                f.MouseDown += (s, e) => throw new InvalidOperationException("handler");
+                f.Show();
+                try
+                {
+                    Ui.Send(f, 0x201, 1, new Point(50, 50));
+                }
+                catch (System.Reflection.TargetInvocationException e)
+                {
+                    seen = e.InnerException;
+                }
+                finally
+                {
+                    Application.ThreadException -= report;
+                }
+            }
+            Assert.Equal("handler", seen?.Message);
         }
 
         [Fact]

@@ -40,14 +40,17 @@ namespace AlvaLix.Skin.Tests
 
         /// <summary>
         /// Plays the window manager: grants the state the form asked for and reports the change,
-        /// as no window manager runs under Xvfb (Mono reads the state from its report).
+        /// as no window manager runs under Xvfb (Mono reads the state from its report). A size is
+        /// the one the state brings, reported with it as Windows does.
         /// </summary>
-        public static void Grant(Form f)
+        public static void Grant(Form f, Size? size = null)
         {
             object state = typeof(Form).GetField("window_state", Any).GetValue(f);
             Type hwndType = typeof(Form).Assembly.GetType("System.Windows.Forms.Hwnd");
             object hwnd = hwndType.GetMethod("ObjectFromHandle", Any).Invoke(null, new object[] { f.Handle });
             hwndType.GetField("cached_window_state", Any).SetValue(hwnd, state);
+            if (size.HasValue)
+                f.Size = size.Value;
             Call(f, typeof(Control), "OnSizeChanged", EventArgs.Empty);
         }
 
