@@ -90,9 +90,11 @@ namespace AlvaLix.Skin
         {
             // Sort by DisplayIndex so x positions follow on-screen order, not creation order.
             var headers = columnHeader.OrderBy(c => c.DisplayIndex).ToList();
+            foreach (Control old in this.panel1.Controls.Cast<Control>().ToList())
+                old.Dispose();
             this.panel1.Controls.Clear();
-            // Unhook and dispose the previous checkbox column so a stale control no longer raises
-            // OnCheckChanged after a rebuild.
+            // The previous columns are disposed with their handles; the checkbox column is also
+            // unhooked, so a stale control no longer raises OnCheckChanged after a rebuild.
             if (this.checkColumnControl != null)
             {
                 this.checkColumnControl.OnCheckChanged -= cc_OnCheckChanged;

@@ -165,7 +165,7 @@ namespace AlvaLix.Skin
                 if (index == ((int)State.Disable))
                 {
                     if (nextDisableImg != null)
-                        g.DrawImage(nextDisableImg, picRect, new Rectangle(0, 0, nextImg.Width, nextImg.Height), GraphicsUnit.Pixel);
+                        g.DrawImage(nextDisableImg, picRect, new Rectangle(0, 0, nextDisableImg.Width, nextDisableImg.Height), GraphicsUnit.Pixel);
                 }
                 else
                 {
@@ -197,7 +197,7 @@ namespace AlvaLix.Skin
                 {
                     brush = new System.Drawing.SolidBrush(this.ForeColor);
                 }
-                g.DrawString(this.Text, this.Font, brush, ((client.Width - sz.Width) / 2), (client.Height - sz.Height) / 2);
+                g.DrawString(this.Text, this.Font, brush, ((client.Width - sz.Width) / 2), (client.Height - sz.Height) / 2, format);
 
                 brush.Dispose();
             }
