@@ -93,12 +93,11 @@ namespace AlvaLix.Skin
             foreach (Control old in this.panel1.Controls.Cast<Control>().ToList())
                 old.Dispose();
             this.panel1.Controls.Clear();
-            // The previous columns are disposed with their handles; the checkbox column is also
-            // unhooked, so a stale control no longer raises OnCheckChanged after a rebuild.
+            // The previous columns, the checkbox column among them, are disposed with their handles;
+            // the checkbox column is also unhooked, so it no longer raises OnCheckChanged.
             if (this.checkColumnControl != null)
             {
                 this.checkColumnControl.OnCheckChanged -= cc_OnCheckChanged;
-                this.checkColumnControl.Dispose();
                 this.checkColumnControl = null;
             }
             int width = 0;
