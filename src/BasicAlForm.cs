@@ -587,7 +587,7 @@ namespace AlvaLix.Skin
                 switch (m.Msg)
                 { 
                     //去除标题栏相应
-                    case 0x00A3://WM_NCLBUTTONDBLCLK
+                    case Win32.WM_NCLBUTTONDBLCLK:
                         // Returning skips the default handler. A caption double-click then does
                         // nothing when there is no maximize button or IsDoubleClickMax is false.
                         if (this._FormSystemBtnSet == FormSystemBtn.btn_close || this._FormSystemBtnSet == FormSystemBtn.btn_miniAndbtn_close
@@ -595,16 +595,16 @@ namespace AlvaLix.Skin
                             return;
                         else
                             break;
-                    case 0x0112://WM_SYSCOMMAND
+                    case Win32.WM_SYSCOMMAND:
                         // The size is captured before the maximize command is processed. A later
                         // restore command can then put it back before the default handler runs.
-                        if ((int)m.WParam == 0xF030 || m.WParam.ToInt32() == 0xF032)//最大化
+                        if ((int)m.WParam == Win32.SC_MAXIMIZE || m.WParam.ToInt32() == 0xF032)//最大化
                             this.oldSize = this.Size;
-                        else if ((int)m.WParam == 0xF120 || m.WParam.ToInt32() == 0xF122)//恢复
+                        else if ((int)m.WParam == Win32.SC_RESTORE || m.WParam.ToInt32() == 0xF122)//恢复
                         {
                             this.Size = oldSize;
                         }
-                        else if ((int)m.WParam == 0xF020 || m.WParam.ToInt32() == 0xF022)//最小化
+                        else if ((int)m.WParam == Win32.SC_MINIMIZE || m.WParam.ToInt32() == 0xF022)//最小化
                         {
                             // The size is captured here only when nothing was recorded yet.
                             // Otherwise the size kept from the last maximize or resize stays.
@@ -617,9 +617,9 @@ namespace AlvaLix.Skin
                     // therefore gives edge resizing without a visible border. Off Windows
                     // WM_NCPAINT goes on to the base handler: Mono queues no WM_PAINT while it waits
                     // for it, and paints no frame for a borderless form.
-                    case 0x0083://WM_NCCALCSIZE
-                    case 0x0085://WM_NCPAINT
-                        if (m.Msg == 0x0085 && Environment.OSVersion.Platform != PlatformID.Win32NT)
+                    case Win32.WM_NCCALCSIZE:
+                    case Win32.WM_NCPAINT:
+                        if (m.Msg == Win32.WM_NCPAINT && Environment.OSVersion.Platform != PlatformID.Win32NT)
                             break;
                         return;
                     // LParam carries screen coordinates. They are mapped to client space and
@@ -635,7 +635,7 @@ namespace AlvaLix.Skin
                         break;
 
                     //仿MDI模态窗体  窗体不可再拖动大小
-                    case 0x0086://WM_NCACTIVATE
+                    case Win32.WM_NCACTIVATE:
                         // While some open BasicAlForm is flagged modal and this one is not, the
                         // message goes to the default handler and FormActivedChanged is not
                         // raised.
@@ -766,12 +766,11 @@ namespace AlvaLix.Skin
         /// </summary>
         protected void SystemBtnSet()
         {
-            // The cast compares the enum by its numeric value, so these cases depend on the order
-            // of FormSystemBtn. Buttons that must not show are moved to y=-20, above the top edge
-            // for these 18 px tall buttons, instead of being hidden.
-            switch ((int)this._FormSystemBtnSet)
+            // Buttons that must not show are moved to y=-20, above the top edge for these 18 px
+            // tall buttons, instead of being hidden.
+            switch (this._FormSystemBtnSet)
             {
-                case 0://三按钮排列
+                case FormSystemBtn.SystemAll://三按钮排列
                     this.btn_close.BackImg = this.closeBmp;
                     // Buttons are laid out right to left and touch each other. Close is 38 px wide
                     // at Width-43, max and restore share the 25 px slot at Width-68, and mini sits
@@ -800,7 +799,7 @@ namespace AlvaLix.Skin
                             this.btn_restore.Location = new System.Drawing.Point(this.Width - 68, 6);
                     }
                     break;
-                case 1://系统按钮都不可见。要创建自己的按钮作为系统按钮。
+                case FormSystemBtn.SystemNo://系统按钮都不可见。要创建自己的按钮作为系统按钮。
                     this.btn_close.BackImg = this.closeBmp;
                     this.btn_close.Location = new System.Drawing.Point(this.Width - 43, -20);
                     this.btn_max.BackImg = this.maxBmp;
@@ -810,7 +809,7 @@ namespace AlvaLix.Skin
                     this.btn_restore.BackImg = this.restoreImg;
                     this.btn_restore.Location = new System.Drawing.Point(this.Width - 68, -20);
                     break;
-                case 2://有关闭按钮，但最大化和最小化按钮都不显示
+                case FormSystemBtn.btn_close://有关闭按钮，但最大化和最小化按钮都不显示
                     this.btn_close.BackImg = this.closeBmp;
                     this.btn_close.Location = new System.Drawing.Point(this.Width - 43, 6);
                     this.btn_max.BackImg = this.maxBmp;
@@ -820,7 +819,7 @@ namespace AlvaLix.Skin
                     this.btn_restore.BackImg = this.restoreImg;
                     this.btn_restore.Location = new System.Drawing.Point(this.Width - 68, -20);
                     break;
-                case 3://有最小化按钮，但没有最大化按钮
+                case FormSystemBtn.btn_miniAndbtn_close://有最小化按钮，但没有最大化按钮
                     this.btn_close.BackImg = this.closeBmp;
                     this.btn_close.Location = new System.Drawing.Point(this.Width - 43, 6);
                     this.btn_max.BackImg = this.maxBmp;
@@ -838,7 +837,7 @@ namespace AlvaLix.Skin
                     else
                         this.btn_restore.Location = new System.Drawing.Point(this.Width - 68, -20);
                     break;
-                case 4://有最大化按钮，但没有最小化按钮
+                case FormSystemBtn.btn_maxAndbtn_close://有最大化按钮，但没有最小化按钮
                     this.btn_close.BackImg = this.closeBmp;
                     this.btn_close.Location = new System.Drawing.Point(this.Width - 43, 6);
                     this.btn_mini.BackImg = this.minBmp;

@@ -272,51 +272,51 @@ namespace AlvaLix.Skin
                 {
                     if (pos.Y <= 8)
                     {
-                        m.Result = (IntPtr)(13);
+                        m.Result = (IntPtr)Win32.HTTOPLEFT;
                     }
                     else if (pos.Y > this.Height - 8)
                     {
-                        m.Result = (IntPtr)(16);
+                        m.Result = (IntPtr)Win32.HTBOTTOMLEFT;
                     }
                     else
                     {
-                        m.Result = (IntPtr)(10);
+                        m.Result = (IntPtr)Win32.HTLEFT;
                     }
                 }
                 else if (pos.X >= this.Width - 8)//右
                 {
                     if (pos.Y <= 8)
                     {
-                        m.Result = (IntPtr)(14);
+                        m.Result = (IntPtr)Win32.HTTOPRIGHT;
                     }
                     else if (pos.Y >= this.Height - 8)
                     {
-                        m.Result = (IntPtr)(17);
+                        m.Result = (IntPtr)Win32.HTBOTTOMRIGHT;
                     }
                     else
                     {
-                        m.Result = (IntPtr)(11);
+                        m.Result = (IntPtr)Win32.HTRIGHT;
                     }
                 }
                 else
                 {
                     if (pos.Y <= 8)
                     {
-                        m.Result = (IntPtr)(12);
+                        m.Result = (IntPtr)Win32.HTTOP;
                     }
                     else if (pos.Y >= this.Height - 8)
                     {
-                        m.Result = (IntPtr)(15);
+                        m.Result = (IntPtr)Win32.HTBOTTOM;
                     }
                     else
                     {
-                        m.Result = (IntPtr)2;
+                        m.Result = (IntPtr)Win32.HTCAPTION;
                     }
                 }
             }
             else
             {
-                m.Result = (IntPtr)2;
+                m.Result = (IntPtr)Win32.HTCAPTION;
             }
         }
 

@@ -1,7 +1,7 @@
 namespace AlvaLix.Skin
 {
     /// <summary>
-    /// 系统按钮设置。BasicAlForm.SystemBtnSet 按数值判断，顺序不可改变。
+    /// 系统按钮设置
     /// </summary>
     public enum FormSystemBtn
     {
