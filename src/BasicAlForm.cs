@@ -316,8 +316,8 @@ namespace AlvaLix.Skin
             // The UI culture is set before InitializeComponent and the tooltip lookups, so the
             // resource strings load in the chosen language. It stays set on the current thread
             // after the constructor returns.
-            System.Globalization.CultureInfo CI = new System.Globalization.CultureInfo(Common.LanguageManager.CurrentLanguageName);
-            System.Threading.Thread.CurrentThread.CurrentUICulture = CI;
+            System.Globalization.CultureInfo culture = new System.Globalization.CultureInfo(Common.LanguageManager.CurrentLanguageName);
+            System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
             InitializeComponent();
             this.toolTip1.SetToolTip(this.btn_close, global::AlvaLix.Skin.Properties.Resources.Close);
             this.toolTip1.SetToolTip(this.btn_mini, global::AlvaLix.Skin.Properties.Resources.Mini);
@@ -410,7 +410,7 @@ namespace AlvaLix.Skin
             // Style bits are rewritten after the handle exists and before base.OnLoad raises Load.
             // They give the window system-menu, minimize, maximize and sizing behaviour even
             // though it has no drawn frame.
-            int intPtr = Win32.GetWindowLong(Handle, (int)Win32.GWL_STYLE); // 获取窗口bits    
+            int style = Win32.GetWindowLong(Handle, (int)Win32.GWL_STYLE); // 获取窗口bits    
 
             // 去掉系统按钮
             switch (_FormSystemBtnSet)
@@ -418,24 +418,24 @@ namespace AlvaLix.Skin
                 case FormSystemBtn.SystemAll: break;
                 // & binds tighter than |, so this clears the maximize box and then sets the
                 // minimize box.
-                case FormSystemBtn.btn_miniAndbtn_close: intPtr = intPtr & (~Win32.WS_MAXIMIZEBOX) | Win32.WS_MINIMIZEBOX;    // 隐藏最大化按钮;
+                case FormSystemBtn.btn_miniAndbtn_close: style = style & (~Win32.WS_MAXIMIZEBOX) | Win32.WS_MINIMIZEBOX;    // 隐藏最大化按钮;
                     break;
-                case FormSystemBtn.btn_maxAndbtn_close: intPtr = intPtr | Win32.WS_MAXIMIZEBOX;       // 加上最大化按钮
+                case FormSystemBtn.btn_maxAndbtn_close: style = style | Win32.WS_MAXIMIZEBOX;       // 加上最大化按钮
                     break;
             }
             // 有系统按钮菜单 显示系统菜单
 
             if (ifShowSystemMenu)
             {
-                intPtr = intPtr | Win32.WS_SYSMENU;
+                style = style | Win32.WS_SYSMENU;
             }
             //允许窗体大小改变
             if (_IsResize)
             {
-                intPtr = intPtr | Win32.WS_THICKFRAME;      //加上resize圆弧
+                style = style | Win32.WS_THICKFRAME;      //加上resize圆弧
             }
 
-            Win32.SetWindowLong(Handle, (int)Win32.GWL_STYLE, intPtr); // 设置窗体bits    
+            Win32.SetWindowLong(Handle, (int)Win32.GWL_STYLE, style); // 设置窗体bits    
 
             base.OnLoad(e);
 

@@ -323,10 +323,10 @@ namespace AlvaLix.Skin
         public BasicFixAlForm()
         {
             //初始化语言资源语言
-            CultureInfo commClass = new CultureInfo(LanguageManager.CurrentLanguageName);
+            CultureInfo culture = new CultureInfo(LanguageManager.CurrentLanguageName);
             // The UI culture is set before InitializeComponent and the tooltip lookups below, so
             // Resources.Close, Mini, Restore and Max resolve in LanguageManager's language.
-            Thread.CurrentThread.CurrentUICulture = commClass;
+            Thread.CurrentThread.CurrentUICulture = culture;
 
             InitializeComponent();
 
@@ -346,7 +346,7 @@ namespace AlvaLix.Skin
             Size S = Screen.PrimaryScreen.WorkingArea.Size;
             // With a 1920x1040 working area, the form can grow to at most 1930x1050.
             this.MaximumSize = new Size(S.Width + 10, S.Height + 10);
-            this.Resize += new System.EventHandler(this.BasicAlForm_Resize);
+            this.Resize += new System.EventHandler(this.BasicFixAlForm_Resize);
             context = BufferedGraphicsManager.Current;
             // The maximum buffer is kept one pixel larger than the form in each direction, so the
             // allocation below fits within it.
@@ -675,7 +675,7 @@ namespace AlvaLix.Skin
         /// Moves the buttons for the new width, then replaces the buffer with one of the new size
         /// and repaints it.
         /// </summary>
-        private void BasicAlForm_Resize(object sender, EventArgs e)
+        private void BasicFixAlForm_Resize(object sender, EventArgs e)
         {//这里主要是设置按钮的位置
             // context is null until the constructor assigns it and again after Dispose. In those
             // states the buffer is not rebuilt.
@@ -811,10 +811,10 @@ namespace AlvaLix.Skin
             // The region is a rounded rectangle, radius _RgnRadius, cut from the current client
             // size. For a 292x266 client it runs from (5,5) to (288,262), so the outer band of a
             // few pixels is never shown.
-            int Region = Win32.CreateRoundRectRgn(5, 5, ClientRectangle.Width - 4, ClientRectangle.Height - 4, _RgnRadius, _RgnRadius);
+            int rgn = Win32.CreateRoundRectRgn(5, 5, ClientRectangle.Width - 4, ClientRectangle.Height - 4, _RgnRadius, _RgnRadius);
             // After a successful SetWindowRgn the system owns the region handle, so it is not
             // deleted here.
-            Win32.SetWindowRgn(this.Handle, Region, true);
+            Win32.SetWindowRgn(this.Handle, rgn, true);
         }
 
         #region "Resize"
