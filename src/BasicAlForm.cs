@@ -222,10 +222,7 @@ namespace AlvaLix.Skin
             // framework MDI container, not the IsMdiContainer defined in this class.
             get
             {
-                if (ParentForm != null && ParentForm.IsMdiContainer)
-                    return true;
-                else
-                    return false;
+                return ParentForm != null && ParentForm.IsMdiContainer;
             }
         }
 
@@ -240,7 +237,7 @@ namespace AlvaLix.Skin
         [Category("CreateSoftMDI窗口属性")]
         [DefaultValue(false)]
         [Description("是否设为MDI窗体")]
-        public bool IsMdiContainer
+        public new bool IsMdiContainer
         {
             get { return _AmdiForm != null; }
             set
@@ -410,7 +407,7 @@ namespace AlvaLix.Skin
             // Style bits are rewritten after the handle exists and before base.OnLoad raises Load.
             // They give the window system-menu, minimize, maximize and sizing behaviour even
             // though it has no drawn frame.
-            int style = Win32.GetWindowLong(Handle, (int)Win32.GWL_STYLE); // 获取窗口bits    
+            int style = Win32.GetWindowLong(Handle, Win32.GWL_STYLE); // 获取窗口bits    
 
             // 去掉系统按钮
             switch (_FormSystemBtnSet)
@@ -435,7 +432,7 @@ namespace AlvaLix.Skin
                 style = style | Win32.WS_THICKFRAME;      //加上resize圆弧
             }
 
-            Win32.SetWindowLong(Handle, (int)Win32.GWL_STYLE, style); // 设置窗体bits    
+            Win32.SetWindowLong(Handle, Win32.GWL_STYLE, style); // 设置窗体bits    
 
             base.OnLoad(e);
 
@@ -565,12 +562,9 @@ namespace AlvaLix.Skin
                 g.DrawImage(this.backImg, new Rectangle(left + tem_Left, this.Height - bottom - tem_Top, this.Width - left - right - tem_Left * 2, bottom), left, backImgHeight - bottom, backImgWidth - left - right, bottom, GraphicsUnit.Pixel);
                 g.DrawImage(this.backImg, new Rectangle(this.Width - right - tem_Left, this.Height - bottom - tem_Top, right, bottom), backImgWidth - right, backImgHeight - bottom, right, bottom, GraphicsUnit.Pixel);
             }
-            Font f = new Font("Arial", 9, FontStyle.Bold);
-            Brush brush;
-            using (f)
+            using (Font f = new Font("Arial", 9, FontStyle.Bold))
             {
-                brush = new SolidBrush(titleColor);
-                using (brush)
+                using (Brush brush = new SolidBrush(titleColor))
                 {
 
                     if (this.Text != null && titleIsVisible)
@@ -650,9 +644,7 @@ namespace AlvaLix.Skin
                         // this path.
                         if (m.WParam == (IntPtr)0) m.Result = (IntPtr)1;
                         if (m.WParam == (IntPtr)(0x200000)) m.Result = (IntPtr)1;
-                        bool canActive = true;
-                        if (m.WParam == (IntPtr)0 || m.WParam == (IntPtr)(0x200000)) canActive = false;
-                        else canActive = true;
+                        bool canActive = m.WParam != (IntPtr)0 && m.WParam != (IntPtr)(0x200000);
                         if (this.FormActivedChanged != null)
                             this.FormActivedChanged(this, canActive);
                         return; //禁止被激活(不作处理)
@@ -889,7 +881,7 @@ namespace AlvaLix.Skin
                     else if (p.Y > Height - 8)
                         m.Result = (IntPtr)(Win32.HTBOTTOMLEFT);//左下角=16,
                     else
-                        m.Result = (IntPtr)(Win32.HTLEFT); ;//左边 = 10,
+                        m.Result = (IntPtr)(Win32.HTLEFT);//左边 = 10,
                 }
                 else if (p.X >= Width - 8)
                 {

@@ -89,7 +89,7 @@ namespace AlvaLix.Skin
                 if (this.checkBoxRect.Contains(e.Location))
                 {
                     // Goes through the property so OnCheckChanged fires.
-                    this.Check = this.check ? false : true;
+                    this.Check = !this.check;
                     this.Invalidate(this.checkBoxRect);
                 }
             }
@@ -105,7 +105,6 @@ namespace AlvaLix.Skin
             }
             else if (!string.IsNullOrEmpty(this.Text))
             {
-                SizeF clipSize = g.MeasureString(this.Text, this.Font);
                 // Leaves 5 pixels of padding on each side.
                 Rectangle rect = new Rectangle(5, 0, Width - 10, Height);
                 TextFormatFlags flags = GetFormatFlags(textAlign);
@@ -136,7 +135,6 @@ namespace AlvaLix.Skin
                     break;
                 case HorizontalAlignment.Left:
                     // Left alignment is the default, so nothing is added.
-                    flags |= flags;
                     break;
             }
 

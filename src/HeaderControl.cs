@@ -84,7 +84,6 @@ namespace AlvaLix.Skin
             }
         }
 
-        bool check = false;
         ColumnControl checkColumnControl;
         public void Build(List<ColumnHeader> columnHeader, Font font, bool checkBox)
         {
@@ -129,7 +128,7 @@ namespace AlvaLix.Skin
                 columnControl.Location = new Point(width, 0);
                 // Relies on DisplayIndex values running 0 to Count-1; only the last one drops its
                 // divider.
-                columnControl.IsShowRightLine = c.DisplayIndex == headers.Count - 1 ? false : true;
+                columnControl.IsShowRightLine = c.DisplayIndex != headers.Count - 1;
                 width += c.Width;
                 this.panel1.Controls.Add(columnControl);
             }
