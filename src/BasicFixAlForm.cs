@@ -614,17 +614,17 @@ namespace AlvaLix.Skin
                     // put it back. The numeric alternatives are matched the same way as the named
                     // commands.
                     case Win32.WM_SYSCOMMAND:
-                        if (m.WParam == (IntPtr)Win32.SC_MAXIMIZE || m.WParam.ToInt32() == 61490)
+                        if (m.WParam == (IntPtr)Win32.SC_MAXIMIZE || m.WParam.ToInt32() == 0xF032)
                         {
                             // This is recorded before the base handler maximises, so it still
                             // holds the normal size.
                             oldSize = this.Size;
                         }
-                        else if (m.WParam == (IntPtr)Win32.SC_RESTORE || m.WParam.ToInt32() == 61730)
+                        else if (m.WParam == (IntPtr)Win32.SC_RESTORE || m.WParam.ToInt32() == 0xF122)
                         {
                             this.Size = oldSize;
                         }
-                        else if (m.WParam == (IntPtr)Win32.SC_MINIMIZE || m.WParam.ToInt32() == 61474)
+                        else if (m.WParam == (IntPtr)Win32.SC_MINIMIZE || m.WParam.ToInt32() == 0xF022)
                         {
                             // A zero width means no size has been recorded yet.
                             if (oldSize.Width == 0)
@@ -655,7 +655,7 @@ namespace AlvaLix.Skin
                         {
                             m.Result = (IntPtr)Win32.WA_ACTIVE;
                         }
-                        else if (m.WParam == (IntPtr)2097152)
+                        else if (m.WParam == (IntPtr)0x200000)
                         {
                             m.Result = (IntPtr)Win32.WA_ACTIVE;
                         }
